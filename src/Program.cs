@@ -55,9 +55,9 @@ namespace Shell.NET.Basename {
 				fname = fname.Substring(sepx + 1);
 			}
 			if (!patt.Equals("")) {
-				if ((sepx = fname.LastIndexOf(patt)) != -1) {
+				if (fname.EndsWith(patt, StringComparison.Ordinal)) {
 					// Example: "a.tar.gz" with ".gz=.tgz" gives "a.tar.tgz".
-					fname = fname.Substring(0, sepx) + repl;
+					fname = fname.Substring(0, fname.Length - patt.Length) + repl;
 				}
 			}
 			this.StdOut.WriteLine("{0}", fname);

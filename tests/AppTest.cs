@@ -28,6 +28,7 @@ namespace Shell.NET.Basename {
 		public void ReplacesSuffixAfterEquals() {
 			Assert.Equal("a.tar.tgz\n", this.Run(0, "pkg/a.tar.gz", ".gz=.tgz"));
 			Assert.Equal("a\n", this.Run(0, "dir/a=x", "=x"));
+			Assert.Equal("a.gz.bak\n", this.Run(0, "a.gz.bak", ".gz=.tgz"));
 		}
 
 		private const string USAGE = "usage: Basename [options] filename+ [suffix]\n";
