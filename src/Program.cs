@@ -45,14 +45,14 @@ namespace Shell.NET.Basename {
 		}
 
 		private void Basename(string fname, string patt, string repl) {
-			string fcopy = fname;
+			string fcopy = fname.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
 			int sepx;
 			sepx = fcopy.LastIndexOfAny(new char[] {
 				Path.DirectorySeparatorChar,
 				Path.AltDirectorySeparatorChar,
 			});
-			if (sepx != -1) {
-				fname = fname.Substring(sepx + 1);
+			if (fcopy != "") {
+				fname = fcopy.Substring(sepx + 1);
 			}
 			if (!patt.Equals("")) {
 				if (fname.EndsWith(patt, StringComparison.Ordinal)) {

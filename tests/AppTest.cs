@@ -17,6 +17,8 @@ namespace Shell.NET.Basename {
 		[Fact]
 		public void StripsDirectory() {
 			Assert.Equal("libz.so\n", this.Run(0, "/usr/lib/libz.so"));
+			Assert.Equal("lib\n", this.Run(0, "/usr/lib//"));
+			Assert.Equal("/\n", this.Run(0, "/"));
 		}
 
 		[Fact]
